@@ -1,0 +1,14 @@
+namespace Template
+{
+    public class ModelView
+    {
+        protected static ScriptData _model;
+
+        public ModelView(ScriptData model)
+        {
+            _model = model;
+        }
+
+        public ScriptData Model => _model;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Template
+{
+    public class Pc3Reader
+    {
+        public void LirePC3()
+        {
+        }
+    }
+}
