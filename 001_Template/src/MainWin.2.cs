@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using System.Globalization;
 using System.Text;
-using TemplateLibrary.Engine;
 
 namespace Template
 {
@@ -819,11 +818,11 @@ namespace Template
             }
 
             // Restore variables (indexes 7 ou 8 selon isObject)
-            SystemVarNames restoreIndex = isObject ? SystemVarNames.PSLTSCALE : SystemVarNames.PPSLTSCALE;
+            SystemVarNames restoreIndex = isObject ? SystemVarNames.OBJECT : SystemVarNames.PAPER;
             // Inserts before the last two entries of ScriptFinal, so the restore lines land ahead
             // of whatever trailer ScriptTitle or the per-file sections leave at the end; this
             // needs at least two entries, otherwise the index is negative and InsertRange throws.
-            // Rows PSLTSCALE or PPSLTSCALE are picked by the object/paper radio button, and column
+            // Rows OBJECT or PAPER are picked by the object/paper radio button, and column
             // 3 of that row is emitted before the script chains into SYSVAR.SCR.
             ScriptDt.ScriptFinal.InsertRange(ScriptDt.ScriptFinal.Count - 2, new List<string>
                 {

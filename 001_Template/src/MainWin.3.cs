@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Linq;
 using Template.Property;
 using System.Drawing.Drawing2D;
-using Template.Acad;
 using System.IO;
 using System.Reflection.Emit;
 using System.Text.RegularExpressions;

@@ -324,8 +324,8 @@ namespace Template
             // The first true flag wins, in this order: window, display, extended, layout. Display
             // and extended share one scenario type.
             scenario = isWindow ? ScriptScenarioType.PrintPDFWindow :
-                isDisplay ? ScriptScenarioType.PrintPDFDisplay :
-                isExtended ? ScriptScenarioType.PrintPDFDisplay :
+                isDisplay ? ScriptScenarioType.PrintPDF :
+                isExtended ? ScriptScenarioType.PrintPDF :
                 isLayout ? ScriptScenarioType.PrintPDFLayout :
                 cfg.ScenarioAttribute;
             _presenter.LoadScenario(ScriptDt.Scenarios[scenario].ScenarioType);

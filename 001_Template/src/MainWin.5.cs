@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using static TemplLib.CtArchScript;
 using TemplateLibrary;
 using System;
-using System.Collections.Frozen;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -11,9 +9,6 @@ using TemplLib;
 using System.Globalization;
 using System.Drawing;
 using System.Runtime;
-using TemplateLibrary.Views;
-using TemplateLibrary.Presenters;
-using TemplLib.ObserverTemplate;
 
 namespace Template
 {
@@ -529,7 +524,7 @@ namespace Template
             {
                 ScriptDt.Width = size.Width;
                 ScriptDt.Height = size.Height;
-                printerData.PaperFormat = size.Format;
+                printerData.PaperFormat = size.FormatName;
 
                 AssignScale();
                 UpdatePoints();

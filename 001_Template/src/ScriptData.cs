@@ -1,11 +1,9 @@
 using System.Text.RegularExpressions;
 using TemplateLibrary;
-using Template.Settings;
 using Template.Entity;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using System.Buffers.Text;
 
 namespace Template
 {
@@ -236,7 +234,7 @@ namespace Template
         private int _dwgPathFileCount;
         private int _dataClassCount;
         private List<IDataClass> _dataClasses = [];
-        private SetComponent _setComponent = null!;
+        private SetComponent _setComponent;
         private List<object> _objectList = [];
         private List<string>? _lineTypes = null!;
         private List<string>? _lineWeights = null!;

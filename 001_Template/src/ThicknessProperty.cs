@@ -1,0 +1,9 @@
+namespace Template
+{
+    /// <summary>
+    /// Line weight property held by ScriptData beside LineProperty.
+    /// </summary>
+    public class ThicknessProperty
+    {
+    }
+}
