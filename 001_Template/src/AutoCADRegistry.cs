@@ -13,7 +13,7 @@ namespace Template
         {
             var result = new List<string>();
             // The 64-bit view is read first, so its names come first. A product visible in both
-            // views is listed twice.
+            // views (Mono ignores the view) is listed once.
             ReadAutoCad(result, RegistryView.Registry64);
             ReadAutoCad(result, RegistryView.Registry32);
             return result;
@@ -53,7 +53,7 @@ namespace Template
                     object displayName = versionKeyObj.GetValue("ProductNameGlob");
                     object release = versionKeyObj.GetValue("Release");
 
-                    if (displayName != null)
+                    if (displayName != null && !result.Contains(displayName.ToString()))
                     {
                         result.Add(displayName.ToString());
                     }

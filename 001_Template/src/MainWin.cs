@@ -3,10 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Template.TabContent;
-using BCadaActions;
-using BCadscript;
-using bcadLanguageSpecific;
 using System.Runtime.InteropServices;
 using System.Drawing.Text;
 using TemplateLibrary;
@@ -80,8 +76,6 @@ namespace Template
         bool isExtended;
 
         private readonly Dictionary<RadioButton, (int Height, int Width, string FormatName)> _formats;
-
-        private object _previousSelection;
 
         /// <summary>
         /// ToolTip partagé pour toutes les descriptions d'interface.
@@ -262,6 +256,7 @@ namespace Template
             InitializeUiDefaults();
 
             LoadTemplatesToListBox();
+            InitLbxTemplate();
 
             // Header is taken from the InsertBlock scenario of the same ScriptData instance the
             // presenter and DisplayRow share, so it reflects that scenario's column keys at
