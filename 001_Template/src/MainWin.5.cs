@@ -106,7 +106,7 @@ namespace Template
             }
             if (SameList && DwgCount > DataCount)
             {
-                ShowWarning("Finaliser les entrées dans la grille'");
+                ShowWarning("Finaliser les entrées dans la grille");
                 return;
             }
             if (string.IsNullOrWhiteSpace(ScriptDt.SelectedTemplate))

@@ -16,6 +16,7 @@ namespace ScriptCreator.Tests
         private static readonly BlockingCollection<Action> Work = new();
         private readonly Queue<string[]> _fileAnswers = new();
         private readonly Queue<string> _buttonAnswers = new();
+        private readonly HashSet<Form> _answered = new();
         private readonly System.Windows.Forms.Timer _dialogWatcher = new() { Interval = 50 };
 
         static AppSession()
@@ -55,7 +56,7 @@ namespace ScriptCreator.Tests
                     done.Set();
                 }
             });
-            Assert.True(done.Wait(TimeSpan.FromMinutes(3)), "the window stopped answering");
+            Assert.True(done.Wait(TimeSpan.FromMinutes(2)), "the window stopped answering");
             if (error != null)
             {
                 ExceptionDispatchInfo.Capture(error).Throw();
@@ -69,6 +70,8 @@ namespace ScriptCreator.Tests
         private AppSession()
         {
             Directory.CreateDirectory(Folder);
+            // The file dialog opens on the desktop folder, as a user's machine has one.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             _dialogWatcher.Tick += AnswerDialogs;
             _dialogWatcher.Start();
             Window = new MainWin();
@@ -86,7 +89,15 @@ namespace ScriptCreator.Tests
         public string NewFile(string name)
         {
             string path = Path.Combine(Folder, name);
-            File.WriteAllText(path, "stand-in");
+            if (name.EndsWith(".png") || name.EndsWith(".jpg"))
+            {
+                using var image = new Bitmap(8, 8);
+                image.Save(path);
+            }
+            else
+            {
+                File.WriteAllText(path, "stand-in");
+            }
             return path;
         }
 
@@ -211,32 +222,48 @@ namespace ScriptCreator.Tests
             return lines;
         }
 
+        /// <summary>
+        /// Each dialog is answered from the message loop, not from the timer's tick, so that a
+        /// dialog opened by the answer is seen by the next tick.
+        /// </summary>
         private void AnswerDialogs(object sender, EventArgs e)
         {
-            foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != Window && f.Visible).ToArray())
+            foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != Window && f.Visible && !_answered.Contains(f)).ToArray())
             {
-                var buttons = form.Controls.OfType<Button>().ToList();
-                var message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (message != null)
+                _answered.Add(form);
+                form.BeginInvoke(new Action(() =>
                 {
-                    Messages.Add((string)message.GetValue(form));
-                    string answer = _buttonAnswers.Count > 0 ? _buttonAnswers.Dequeue() : null;
-                    var button = buttons.FirstOrDefault(b => b.Text == answer)
-                        ?? buttons.FirstOrDefault(b => b.Text == "OK" || b.Text == "Yes");
-                    button.PerformClick();
-                }
-                else if (buttons.Any(b => b.Text == "Open"))
-                {
-                    if (_fileAnswers.Count == 0)
-                    {
-                        buttons.First(b => b.Text == "Cancel").PerformClick();
-                        continue;
-                    }
-                    var nameBox = form.Controls.OfType<ComboBox>()
-                        .First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList);
-                    nameBox.Text = string.Join(" ", _fileAnswers.Dequeue().Select(f => "\"" + f + "\""));
-                    buttons.First(b => b.Text == "Open").PerformClick();
-                }
+                    Answer(form);
+                    _answered.Remove(form);
+                }));
+            }
+        }
+
+        private void Answer(Form form)
+        {
+            var buttons = form.Controls.OfType<Button>().ToList();
+            var message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (message != null)
+            {
+                Messages.Add((string)message.GetValue(form));
+                string answer = _buttonAnswers.Count > 0 ? _buttonAnswers.Dequeue() : null;
+                var button = buttons.FirstOrDefault(b => b.Text == answer)
+                    ?? buttons.FirstOrDefault(b => b.Text == "OK" || b.Text == "Yes");
+                button.PerformClick();
+            }
+            else if (_fileAnswers.Count == 0)
+            {
+                buttons.First(b => b.Text == "Cancel").PerformClick();
+            }
+            else
+            {
+                var nameBox = form.Controls.OfType<ComboBox>()
+                    .First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList);
+                var files = _fileAnswers.Dequeue();
+                nameBox.Text = files.Length == 1 ? files[0] : string.Join(" ", files.Select(f => "\"" + f + "\""));
+                // Mono's dialog deadlocks when closed while it still draws image thumbnails.
+                Pump(500);
+                buttons.First(b => b.Text == "Open").PerformClick();
             }
         }
 
