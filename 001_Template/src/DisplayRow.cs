@@ -676,11 +676,11 @@ namespace Template
                                 {
                                     LayerName = modifyLayer.LayerName;
                                     LayerName2 = modifyLayer.LayerName2;
-                                    // ModifyLay fills the second colour, linetype and lineweight
-                                    // fields, leaving the first set to the Lay scenario.
+                                    // ModifyLay fills the second colour field, and the linetype and
+                                    // lineweight fields that its grid columns bind.
                                     AutocadColor2 = modifyLayer.AutocadColor;
-                                    LineType2 = modifyLayer.LineType;
-                                    LineWeight2 = modifyLayer.LineWeight;
+                                    LineType = modifyLayer.LineType;
+                                    LineWeight = modifyLayer.LineWeight;
                                 }
                                 break;
                             case SetComponent.PrintPDFLayout:
@@ -825,8 +825,8 @@ namespace Template
                         modifyLayer.LayerName = _LayerName;
                         modifyLayer.LayerName2 = _LayerName2;
                         modifyLayer.AutocadColor = _autocadColor2;
-                        modifyLayer.LineType = _lineType2;
-                        modifyLayer.LineWeight = _lineWeight2;
+                        modifyLayer.LineType = _lineType;
+                        modifyLayer.LineWeight = _lineWeight;
                     }
                     break;
                 case SetComponent.PrintPDFLayout:

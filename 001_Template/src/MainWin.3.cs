@@ -214,7 +214,7 @@ namespace Template
                 ["[%INSERT_ANGLE%]"] = Convert.ToString(row.Angle ?? 0.0, CultureInfo.InvariantCulture) ?? "",
                 ["[%GLOBAL_SCALE%]"] = Convert.ToString(row.Scale ?? 1.0, CultureInfo.InvariantCulture) ?? "",
                 ["[%INSERT_LAYER%]"] = Quote(row.InsertingLayer),
-                ["[%TEXT_STYLE%]"] = row.TextStyle ?? "",
+                ["[%TEXT_STYLE%]"] = Quote(row.TextStyle),
                 ["[%FONT%]"] = Quote("Arial"),
                 ["[%TEXT_WIDTH%]"] = Convert.ToString(row.WidthText, CultureInfo.InvariantCulture) ?? "",
                 ["[%TEXT_HEIGHT%]"] = Convert.ToString(row.TextHeight, CultureInfo.InvariantCulture) ?? "",

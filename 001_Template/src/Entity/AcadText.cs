@@ -150,10 +150,9 @@ namespace Template.Entity
            };
 
         /// <summary>
-        /// The third value is Pt, not Coordinate. A coordinate edited in the grid is therefore not
-        /// what this returns.
+        /// Values in the order of the grid columns: text, style, coordinate, width, height, layer.
         /// </summary>
-        public IEnumerable<object> GetValues() => [AcadTexts, TextStyles, Pt, WidthText, TextHeight, InsertingLayer];
+        public IEnumerable<object> GetValues() => [AcadTexts, TextStyles, Coordinate, WidthText, TextHeight, InsertingLayer];
 
 
         public void SetStyle(TextStyle styleName) { StyleName = styleName; }
