@@ -236,7 +236,7 @@ namespace Template
                 ["[%POINTLSP2%]"] = row.Point2?.Replace(',', ' ')?? "0 0",
                 ["[%OFFSET_X%]"] = Convert.ToString(ScriptDt.XOffset, CultureInfo.InvariantCulture) ?? "",
                 ["[%OFFSET_Y%]"] = Convert.ToString(ScriptDt.YOffset, CultureInfo.InvariantCulture) ?? "",
-                ["[%PLOTOFFSET%]"] = ScriptDt.PlotOffset ?? "",
+                ["[%PLOTOFFSET%]"] = ScriptDt.Center ? "_Center" : ScriptDt.XOffset + "," + ScriptDt.YOffset,
                 ["[%WORKSPACE%]"] = rdbObject.Checked ? "Objet" : row.LayoutName ?? "",
                 ["[%PLOT_SCALE%]"] = plotScale ?? "",
                 ["[%PLOT_ORIENTATION%]"] = (ScriptDt.Landscape ? "_Landscape" : "_Portrait") ?? "",
@@ -575,6 +575,7 @@ namespace Template
                 isLayout = true;
             }
             printerData.PlottedZone = printerData.PlotAreaPaperSpace[cmbPlotArea.SelectedItem.ToString()];
+            ScriptDt.PlotAreaCommand = printerData.PlottedZone;
             chbPosition.Enabled = false;
             chbFit.Enabled = false;
             cmbPlotArea.SelectedIndexChanged += cmbPlotArea_SelectedIndexChanged;

@@ -605,6 +605,12 @@ namespace Template
             ScriptDt.WeightLine = chbLineWeight.Checked;
         }
 
+        void rdbOrientation_CheckedChanged(object sender, EventArgs e)
+        {
+            ScriptDt.Landscape = rdbLandscape.Checked;
+            ScriptDt.Portrait = rdbPortrait.Checked;
+        }
+
         void cmbScale_SelectedIndexChanged(object sender, EventArgs e)
         {
             string? selectedScale = cmbScale.SelectedItem?.ToString();

@@ -971,6 +971,8 @@ namespace Template
             this.rdbA3.CheckedChanged += new System.EventHandler(this.rdbutton_CheckedChanged);
             this.rdbA4.CheckedChanged += new System.EventHandler(this.rdbutton_CheckedChanged);
             this.rdbA5.CheckedChanged += new System.EventHandler(this.rdbutton_CheckedChanged);
+            this.rdbPortrait.CheckedChanged += new System.EventHandler(this.rdbOrientation_CheckedChanged);
+            this.rdbLandscape.CheckedChanged += new System.EventHandler(this.rdbOrientation_CheckedChanged);
             this.tbxScriptName.TextChanged += new System.EventHandler(this.tbxScriptName_TextChanged);
             this.txbWidth.TextChanged += new System.EventHandler(this.txbWidth_TextChanged);
             this.txbHeight.TextChanged += new System.EventHandler(this.txbHeight_TextChanged);

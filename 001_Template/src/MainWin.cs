@@ -75,7 +75,7 @@ namespace Template
         bool isDisplay;
         bool isExtended;
 
-        private readonly Dictionary<RadioButton, (int Height, int Width, string FormatName)> _formats;
+        private readonly Dictionary<RadioButton, (int Width, int Height, string FormatName)> _formats;
 
         /// <summary>
         /// ToolTip partagé pour toutes les descriptions d'interface.
@@ -240,9 +240,9 @@ namespace Template
 
             // The grid never shows the empty new-row line; rows come only from the data source.
             dgvParameter.AllowUserToAddRows = false;
-            // Sizes are in millimetres, height first then width, each format roughly half the
-            // next: A4 is 297 by 210, and A3 is 420 by 297, twice its area.
-            _formats = new Dictionary<RadioButton, (int Height, int Width, string FormatName)>
+            // Sizes are in millimetres, width (the long side) first then height, each format
+            // roughly half the next: A4 is 297 by 210, and A3 is 420 by 297, twice its area.
+            _formats = new Dictionary<RadioButton, (int Width, int Height, string FormatName)>
 {
     { rdbA5, (210, 148, "A5") },
     { rdbA4, (297, 210, "A4") },

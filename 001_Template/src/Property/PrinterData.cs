@@ -224,6 +224,7 @@ namespace Template.Property
         private void PlottingStyleComboBoxChanged(object sender, EventArgs e)
         {
             _plottingStyle = _comboBoxPlottingStyle.SelectedItem.ToString() ?? "inconnu";
+            _model.PlotStyle = _plottingStyle;
         }
 
         private void FormatComboBoxChanged(object sender, EventArgs e)
