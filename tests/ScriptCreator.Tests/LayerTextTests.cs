@@ -147,7 +147,7 @@ namespace ScriptCreator.Tests
             AppSession.Run(app =>
             {
                 var lines = Script(app, mark, 0);
-                Assert.Equal(1, app.Grid.Columns.Count);
+                Assert.Single(app.Grid.Columns.Cast<DataGridViewColumn>());
                 Assert.Equal(2, lines.Count(l => l == command));
                 if (zipName != null)
                 {
