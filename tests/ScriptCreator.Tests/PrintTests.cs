@@ -72,9 +72,12 @@ namespace ScriptCreator.Tests
                 app.Click("chbPosition");
                 app.Type("txbNumber2", "2");
 
-                Assert.Equal(new[] { "Objet", "DWG To PDF.PC3" }, PlotAnswers(app).Take(2));
+                app.Choose("cmbPrinter", "DWG To PDF (PC3)");
+                app.Choose("cmbPlotStyle", "monochrome (CTB)");
                 var lines = app.CreateScript();
+                Assert.DoesNotContain(lines, l => l.Contains("[%"));
                 var answers = lines.SkipWhile(l => l != "_.-PLOT").Skip(2).Take(14).ToArray();
+                Assert.Equal(new[] { "Objet", "DWG To PDF.PC3" }, answers.Take(2));
                 Assert.Equal(new[] { "_Landscape", "_N", "_WINDOW", "10,5", "850,599", "1=2", "0,0" }, answers.Skip(4).Take(7));
                 Assert.Equal(2, lines.Count(l => l == "(setvar \"TILEMODE\" 1)"));
 
