@@ -39,7 +39,7 @@ namespace Template
 
             Name = name.Trim();
 
-            if (TryNamedColor(name, out Color color))
+            if (TryNamedColor(Name, out Color color))
             {
                 RgbColor = color;
                 ColorIndex = null;
@@ -76,7 +76,7 @@ namespace Template
                 case 7: return Color.White;
                 case 250: return Color.FromArgb(250, 250, 250);
                 case 251: return Color.FromArgb(251, 251, 251);
-                case 252: return Color.FromArgb(253, 253, 253);
+                case 252: return Color.FromArgb(252, 252, 252);
                 case 254: return Color.FromArgb(254, 254, 254);
                 default: return DefaultAciRgb(aci);
             }

@@ -71,15 +71,16 @@ namespace Template
 
         public string ProjectFile
         {
-            // ProjectFile does not skip unchanged values, so setting the same path twice adds it
-            // to Model.DwgFileNames twice.
+            // Setting the same path again changes nothing; a replaced path leaves
+            // Model.DwgFileNames before the new one is recorded.
             get => _projectFile;
             set
             {
+                if (_projectFile == value) return;
+                if (_projectFile != null) Model.DwgFileNames.Remove(_projectFile);
                 _projectFile = value;
                 OnPropertyChanged();
-                // Only non-null paths are recorded, and they are appended without checking for
-                // duplicates.
+                // Only non-null paths are recorded.
                 if (value != null)
                 {
                     AddDwGFile(value);
@@ -588,13 +589,14 @@ namespace Template
                     _dataClass = value;
                     if (value != null)
                     {
+                        // The string setters skip null or empty record values, so the fields of a
+                        // previously assigned record are cleared first.
+                        ResetProperties();
                         // Sync FROM DataClass TO cached properties
                         switch (Model.SetComponent)
                         {
                             case SetComponent.FirstColumn:
                                 break;
-                            // The string setters skip null or empty record values, so a field can
-                            // keep the value left over from a previously assigned record.
                             case SetComponent.File:
                                 if (value is BlockFile file)
                                 {
@@ -865,8 +867,8 @@ namespace Template
             OnPropertyChanged();
         }
         /// <summary>
-        /// Clears the cached insert, layer and text fields without raising PropertyChanged. The PDF
-        /// fields and the project file are not reset.
+        /// Clears the cached insert, layer, text and PDF fields without raising PropertyChanged. The
+        /// project file is not reset.
         /// </summary>
         private void ResetProperties()
         {
@@ -894,6 +896,11 @@ namespace Template
             _textStyle = null;
             _widthText = null;
             _textHeight = null;
+            _layoutName = null;
+            _paperSize = null;
+            _plottedStyle = null;
+            _point1 = null;
+            _point2 = null;
         }
         // ==================== INOTIFYPROPERTYCHANGED ====================
 

@@ -65,6 +65,14 @@ namespace Template
                 ReadOnly = false
             };
             cols.Add(colChemin);
+            // The option columns follow the path, in the order of the example's column definitions.
+            if (exemple != null)
+            {
+                foreach (var def in exemple.GetDefinitionColumns())
+                {
+                    cols.Add(new DataGridViewTextBoxColumn { Name = def.Key, HeaderText = def.Header, DataPropertyName = def.PropertyName });
+                }
+            }
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ namespace Template
 {
     public class ModelView
     {
-        protected static ScriptData _model;
+        protected ScriptData _model;
 
         public ModelView(ScriptData model)
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using Template.Property;
 
@@ -13,8 +14,7 @@ namespace Template.Entity
     public class AcadImage : DrawingFile, IDataClass
     {
         /// <summary>
-        /// _coordinate is the text form of _pt, set together only in the constructor; SetPosition
-        /// changes _pt alone.
+        /// _coordinate is the text form of _pt, set together in the constructor and SetPosition.
         /// </summary>
         private string _coordinate;
         private double? _scale;
@@ -67,9 +67,7 @@ namespace Template.Entity
             {
                 if (_imageName == value) return;
                 _imageName = value;
-                // Raises the notification for Name, not ImageName, although only _imageName
-                // changes.
-                OnPropertyChanged(nameof(Name));
+                OnPropertyChanged(nameof(ImageName));
             }
         }
 
@@ -167,15 +165,13 @@ namespace Template.Entity
 
 
         /// <summary>
-        /// The order here differs from GetValues and GetDataList, and the X and Y scale columns
-        /// have no matching member in this class.
+        /// Same order as GetValues and GetDataList.
         /// </summary>
         public IEnumerable<ColumnDefinition> GetDefinitionColumns() => new[]
         {
             new ColumnDefinition(nameof(Image), "Image insérée", "Image", ColumnEditorType.Text),
-            new ColumnDefinition("XScale", "Ech. X", "XScale", ColumnEditorType.Double),
-            new ColumnDefinition("YScale", "Ech. Y", "YScale", ColumnEditorType.Double),
             new ColumnDefinition(nameof(Coordinate), "Coordonnées", "Coordinate", ColumnEditorType.Text),
+            new ColumnDefinition(nameof(Scale), "Echelle globale", "Scale", ColumnEditorType.Double),
             new ColumnDefinition(nameof(Angle), "Angle", "Angle", ColumnEditorType.Double),
             new ColumnDefinition("InsertingLAYER", "Calque d'insertion", "InsertingLAYER", ColumnEditorType.Text)
         };
@@ -192,8 +188,8 @@ namespace Template.Entity
             {
                 _image,    
                 _coordinate,      
-                _scale.ToString()!,
-                _angle.ToString()!,
+                Convert.ToString(_scale, CultureInfo.InvariantCulture),
+                Convert.ToString(_angle, CultureInfo.InvariantCulture),
                 _insertingLAYER
             };
         }
@@ -214,6 +210,7 @@ namespace Template.Entity
             // notification.
             _pt.X = x;
             _pt.Y = y;
+            _coordinate = _pt.ToString();
         }
 
         /// <summary>
@@ -229,14 +226,14 @@ namespace Template.Entity
         }
 
         /// <summary>
-        /// Définit la rotation (degrés → radiants en interne).
+        /// Définit la rotation (en degrés, comme Angle).
         /// </summary>
-        public void SetRotationDeg(double degrees) => _angle = degrees * Math.PI / 180.0;
+        public void SetRotationDeg(double degrees) => _angle = degrees;
 
         /// <summary>
         /// Retourne l’angle actuel en degrés.
         /// </summary>
-        public double? GetRotationDeg() => _angle * 180.0 / Math.PI;
+        public double? GetRotationDeg() => _angle;
 
         /// <summary>
         /// Indique si le chemin de fichier est non vide et si le fichier existe.

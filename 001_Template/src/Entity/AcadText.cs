@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using Template.Property;
 
 namespace Template.Entity
@@ -168,8 +169,7 @@ namespace Template.Entity
             VerticalAlignment = vertical;
         }
         /// <summary>
-        /// Each empty field falls back to a fixed placeholder. The layer comes from TextLAYER, not
-        /// InsertingLayer, and is "0" unless TextLAYER is replaced.
+        /// Each empty field falls back to a fixed placeholder.
         /// </summary>
         public List<string> GetDataList()
         {
@@ -178,9 +178,9 @@ namespace Template.Entity
                 string.IsNullOrEmpty(AcadTexts)? "N/A" : AcadTexts,
                 string.IsNullOrEmpty(TextStyles)? "N/A" : TextStyles,
                 string.IsNullOrEmpty(Coordinate)?"0,0,0" : Coordinate,
-                (WidthText == null)? "0.00" : WidthText.Value.ToString(),
-                (TextHeight == null)? "0.00" : TextHeight.Value.ToString(),
-                TextLAYER?.LayerName ?? "0"
+                (WidthText == null)? "0.00" : WidthText.Value.ToString(CultureInfo.InvariantCulture),
+                (TextHeight == null)? "0.00" : TextHeight.Value.ToString(CultureInfo.InvariantCulture),
+                InsertingLayer ?? "0"
             };
             return list;
         }

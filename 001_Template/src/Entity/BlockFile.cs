@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using Template.Property;
 
@@ -118,9 +119,9 @@ namespace Template.Entity
            new[]
            {
                 new ColumnDefinition(nameof(BlockFiles), "Bloc insérer", nameof(BlockFiles), ColumnEditorType.Text),
+                new ColumnDefinition(nameof(Coordinate), "Coordonnées", nameof(Coordinate), ColumnEditorType.Text),
                 new ColumnDefinition(nameof(XScale), "Ech. X", nameof(XScale), ColumnEditorType.Double),
                 new ColumnDefinition(nameof(YScale), "Ech. Y", nameof(YScale), ColumnEditorType.Double),
-                new ColumnDefinition(nameof(Coordinate), "Coordonnées", nameof(Coordinate), ColumnEditorType.Text),
                 new ColumnDefinition(nameof(Angle), "Angle", nameof(Angle), ColumnEditorType.Double),
                 new ColumnDefinition("InsertingLAYER", "Calque d'insertion", "InsertingLAYER", ColumnEditorType.Text)
            };
@@ -162,16 +163,14 @@ namespace Template.Entity
         {
             // A null scale or angle gives an empty string here, not a placeholder as in AcadText.
             return new List<string>{ _blockFiles, _coordinate,
-                        _xScale.ToString(),_yScale.ToString(),_angle.ToString(),
+                        Convert.ToString(_xScale, CultureInfo.InvariantCulture),Convert.ToString(_yScale, CultureInfo.InvariantCulture),Convert.ToString(_angle, CultureInfo.InvariantCulture),
                         _insertingLAYER};
         }
-        /// <summary>
-        /// Changes _pt but not _coordinate, so the Coordinate column keeps showing the old point.
-        /// </summary>
         public void SetInsertionPoint(double x, double y)
         {
             _pt.X = x;
             _pt.Y = y;
+            _coordinate = _pt.ToString();
         }
         /// <summary>
         /// Writes the fields directly, so no PropertyChanged fires and a bound grid is not

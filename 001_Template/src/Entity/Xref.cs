@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 namespace Template.Entity
 { 
@@ -104,9 +105,9 @@ namespace Template.Entity
             return new[]
             {
                 new ColumnDefinition("XrefFile","Xref insérer","XrefFile", ColumnEditorType.Text),
+                new ColumnDefinition("Coordinate", "Coordonnées", "Coordinate", ColumnEditorType.Text),
                 new ColumnDefinition("XScale", "Ech. X", "XScale",ColumnEditorType.Double),
                 new ColumnDefinition("YScale","Ech. Y","YScale", ColumnEditorType.Double),
-                new ColumnDefinition("Coordinate", "Coordonnées", "Coordinate", ColumnEditorType.Text),
                 new ColumnDefinition("Angle", "Angle", "Angle", ColumnEditorType.Double),
                 new ColumnDefinition("InsertingLAYER","Calque d'insertion", "InsertingLAYER", ColumnEditorType.Text)
             };
@@ -211,9 +212,9 @@ namespace Template.Entity
             {
                 _xrefFile,
                 _coordinate,
-                XScale.ToString(),
-                YScale.ToString(),
-                _angle.ToString(),
+                Convert.ToString(XScale, CultureInfo.InvariantCulture),
+                Convert.ToString(YScale, CultureInfo.InvariantCulture),
+                Convert.ToString(_angle, CultureInfo.InvariantCulture),
                 _insertingLAYER
 
             };
