@@ -644,11 +644,10 @@ namespace Template
         }
         private void PopulateVersionAcad()
         {
-            // The null check falls through to Add, so a null list throws here; only an empty list
-            // gets the placeholder, which then becomes the selected version and is used to build
-            // the backup path.
+            // A null or empty list gets the placeholder, which then becomes the selected version
+            // and is used to build the backup path.
             if (ScriptDt.AllAutocadVersion == null || ScriptDt.AllAutocadVersion.Count == 0)
-                ScriptDt.AllAutocadVersion.Add("Aucune Version disponible");
+                (ScriptDt.AllAutocadVersion ??= new List<string>()).Add("Aucune Version disponible");
 
             cmbVersion.DataSource = ScriptDt.AllAutocadVersion;
 
@@ -722,17 +721,17 @@ namespace Template
             // offset scaled only by the new ratio.
             if (lastScale == 0) lastScale = 1.0;
 
-            // Invariant culture is used for both parsing and display, so a comma typed as the
-            // decimal separator does not parse as a decimal point. When parsing fails, the stored
-            // FormatXOffset is kept and written back into the box.
-            if (double.TryParse(txbXOffsetFormat.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out double parsedXOffset))
+            // Invariant culture is used for both parsing and display, and no thousands separator is
+            // allowed, so a comma typed as the decimal separator does not parse. When parsing
+            // fails, the stored FormatXOffset is kept and written back into the box.
+            if (double.TryParse(txbXOffsetFormat.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out double parsedXOffset))
             {
                 // The division comes before the multiplication and the result is rounded to 4
                 // decimals, so repeated unit switches can lose precision below 0.0001.
                 ScriptDt.FormatXOffset = Math.Round(parsedXOffset / lastScale * ScriptDt.ScaleRatio, 4);
             }
 
-            if (double.TryParse(txbYOffsetFormat.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out double parsedYOffset))
+            if (double.TryParse(txbYOffsetFormat.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out double parsedYOffset))
             {
                 ScriptDt.FormatYOffset = Math.Round(parsedYOffset / lastScale * ScriptDt.ScaleRatio, 4);
             }

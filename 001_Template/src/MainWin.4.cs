@@ -159,8 +159,8 @@ namespace Template
                 SelectCell();
             }
             // del holds whatever control-state action was set last: the scenario's Statut, the
-            // print initializers, or buttonOff.
-            del();
+            // print initializers, or buttonOff. It is null after ResetState until one is set.
+            del?.Invoke();
         }
 
         /// <summary>

@@ -371,6 +371,8 @@ namespace Template
             ScriptData.AutocadVersion = ScriptDt.AllAutocadVersion[cmbVersion.SelectedIndex];
 
             ScriptDt.AcadVersionNumber(ScriptData.AutocadVersion);
+            // The backup of the system variables goes to the support folder of the chosen version.
+            TempBackup = EscapePath(Path.Combine(ScriptDt.UserApp, "Autodesk", ScriptData.AutocadVersion, ScriptDt.VersionNumber, "fra", "support", "SysVar.scr"));
             if (printerData == null)
                 return;
 
@@ -404,7 +406,7 @@ namespace Template
             e.DrawBackground();
             string itemText = lbxTemplate.Items[e.Index].ToString() ?? string.Empty;
 
-            var sf = new StringFormat
+            using var sf = new StringFormat
             {
                 LineAlignment = StringAlignment.Center,
                 Alignment = StringAlignment.Near
@@ -507,8 +509,8 @@ namespace Template
             ScriptDt.PlotterName = cmbPrinter.Text;
             ScriptDt.PlotterIndex = cmbPrinter.SelectedIndex;
             // The format list follows the printer by index, so Printers must keep the same order
-            // as the printer combo items.
-            cmbFormat.DataSource = printerData.Printers[ScriptDt.PlotterIndex].AvailableFormats;
+            // as the printer combo items. With no printer selected there is no format list.
+            cmbFormat.DataSource = ScriptDt.PlotterIndex >= 0 ? printerData.Printers[ScriptDt.PlotterIndex].AvailableFormats : null;
         }
 
         void cmbFormat_SelectedIndexChanged(object sender, EventArgs e)
@@ -596,7 +598,7 @@ namespace Template
                 txbXaxis.Enabled = true;
                 txbYaxis.Enabled = true;
                 // The manual offset is built as "X,Y" from the values stored at validation time.
-                ScriptDt.PlotOffset = ScriptDt.XOffset + "," + ScriptDt.YOffset;
+                ScriptDt.PlotOffset = ScriptDt.XOffset.ToString(CultureInfo.InvariantCulture) + "," + ScriptDt.YOffset.ToString(CultureInfo.InvariantCulture);
             }
         }
 

@@ -129,7 +129,7 @@ namespace Template
         public double DoubleValue =>
             double.TryParse(
                 Text,
-                NumberStyles.Any,
+                NumberStyles.Float,
                 CultureInfo.InvariantCulture,
                 out double result)
                 ? result
@@ -141,13 +141,13 @@ namespace Template
                 TextBoxType.Double =>
                     double.TryParse(
                         Text,
-                        NumberStyles.Any,
+                        NumberStyles.Float,
                         CultureInfo.InvariantCulture,
                         out _),
                 TextBoxType.SignedDouble =>
                     double.TryParse(
                         Text,
-                        NumberStyles.Any,
+                        NumberStyles.Float,
                         CultureInfo.InvariantCulture,
                         out _)
                     || Text == "-"

@@ -61,30 +61,49 @@ namespace ScriptCreator.Tests
         {
             AppSession.Run(app =>
             {
-                Start(app, "rdbObject", "Fenêtre");
-                Assert.True(app.Get<GroupBox>("gpbPaperFormat").Enabled);
-                app.Click("rdbA3");
-                app.Type("txbXOffsetFormat", "10");
-                app.Type("txbYOffsetFormat", "5");
-                app.Click("btnInserting");
-                app.Click("btnInserting");
-                Assert.Equal(new object[] { "10,5", "430,302" }, new[] { app.Cell(1, "Point1"), app.Cell(1, "Point2") });
-                app.Click("chbPosition");
-                app.Type("txbNumber2", "2");
-
-                app.Choose("cmbPrinter", "DWG To PDF (PC3)");
-                app.Choose("cmbPlotStyle", "monochrome (CTB)");
-                var lines = app.CreateScript();
-                Assert.DoesNotContain(lines, l => l.Contains("[%"));
-                var answers = lines.SkipWhile(l => l != "_.-PLOT").Skip(2).Take(14).ToArray();
-                Assert.Equal(new[] { "Objet", "DWG To PDF.PC3" }, answers.Take(2));
-                Assert.Equal(new[] { "_Landscape", "_N", "_WINDOW", "10,5", "850,599", "1=2", "0,0" }, answers.Skip(4).Take(7));
-                Assert.Equal(2, lines.Count(l => l == "(setvar \"TILEMODE\" 1)"));
-
-                app.Choose("cmbUnit", "1 unité = 1 m");
-                Assert.Equal("0.01", app.Get<TextBox>("txbXOffsetFormat").Text);
-                Assert.Equal(new object[] { "0.01,0.005", "0.85,0.599" }, new[] { app.Cell(0, "Point1"), app.Cell(0, "Point2") });
+                // A French machine: its decimal comma must not reach the script's numbers.
+                var culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+                try
+                {
+                    PlotWindowInObjectSpace(app);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
             });
+        }
+
+        private static void PlotWindowInObjectSpace(AppSession app)
+        {
+            Start(app, "rdbObject", "Fenêtre");
+            Assert.True(app.Get<GroupBox>("gpbPaperFormat").Enabled);
+            app.Click("rdbA3");
+            // A pasted decimal comma is refused, not read as a thousands separator.
+            app.Type("txbXOffsetFormat", "2,5");
+            Assert.Equal(Color.LightCoral, app.Get<TextBox>("txbXOffsetFormat").BackColor);
+            app.Type("txbXOffsetFormat", "10");
+            app.Type("txbYOffsetFormat", "5");
+            app.Click("btnInserting");
+            app.Click("btnInserting");
+            Assert.Equal(new object[] { "10,5", "430,302" }, new[] { app.Cell(1, "Point1"), app.Cell(1, "Point2") });
+            app.Click("chbPosition");
+            app.Type("txbXaxis", "2.5");
+            app.Type("txbNumber2", "2");
+
+            app.Choose("cmbPrinter", "DWG To PDF (PC3)");
+            app.Choose("cmbPlotStyle", "monochrome (CTB)");
+            var lines = app.CreateScript();
+            Assert.DoesNotContain(lines, l => l.Contains("[%"));
+            var answers = lines.SkipWhile(l => l != "_.-PLOT").Skip(2).Take(14).ToArray();
+            Assert.Equal(new[] { "Objet", "DWG To PDF.PC3" }, answers.Take(2));
+            Assert.Equal(new[] { "_Landscape", "_N", "_WINDOW", "10,5", "850,599", "1=2", "2.5,0" }, answers.Skip(4).Take(7));
+            Assert.Equal(2, lines.Count(l => l == "(setvar \"TILEMODE\" 1)"));
+
+            app.Choose("cmbUnit", "1 unité = 1 m");
+            Assert.Equal("0.01", app.Get<TextBox>("txbXOffsetFormat").Text);
+            Assert.Equal(new object[] { "0.01,0.005", "0.85,0.599" }, new[] { app.Cell(0, "Point1"), app.Cell(0, "Point2") });
         }
 
         [Fact]
@@ -133,6 +152,11 @@ namespace ScriptCreator.Tests
                 app.Choose("cmbVersion", "AutoCAD 2024");
                 Assert.Equal(new[] { "DWG To PDF (PC3)" }, app.Combo("cmbPrinter").Items.Cast<string>());
                 Assert.Equal(new[] { "monochrome (CTB)", "acad (STB)" }, app.Combo("cmbPlotStyle").Items.Cast<string>());
+
+                // The system variables are saved for the version chosen.
+                app.ChooseTemplate(14);
+                app.PickFiles("btnDwgFile", app.NewFile("a.dwg"));
+                Assert.Contains("/AutoCAD 2024/R24.3/fra/support/SysVar.scr", app.CreateScript()[5]);
             });
         }
 

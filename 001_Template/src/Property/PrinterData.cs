@@ -389,8 +389,8 @@ namespace Template.Property
 
         public void SetListPlotArea()
         {
-            // When the object space button is checked the paper space list, which adds
-            // "Présentation", is loaded, and the object space list otherwise.
+            // MainWin hands in its paper space button here, so a checked button loads the paper
+            // space list, which adds "Présentation", and the object space list otherwise.
             if (_rdbObjectSpace.Checked)
             {
                 _comboBoxPlottingArea.ClearItems();
