@@ -657,7 +657,13 @@ namespace Template
             int index = cmbVersion.SelectedIndex >= 0 ? cmbVersion.SelectedIndex : 0;
             ScriptData.AutocadVersion = ScriptDt.AllAutocadVersion[index];
             ScriptDt.AcadVersionNumber(ScriptData.AutocadVersion);
-
+            SetTempBackup();
+        }
+        /// <summary>
+        /// The backup of the system variables goes to the support folder of the selected version.
+        /// </summary>
+        private void SetTempBackup()
+        {
             try
             {
                 string dir = Path.Combine(

@@ -371,8 +371,7 @@ namespace Template
             ScriptData.AutocadVersion = ScriptDt.AllAutocadVersion[cmbVersion.SelectedIndex];
 
             ScriptDt.AcadVersionNumber(ScriptData.AutocadVersion);
-            // The backup of the system variables goes to the support folder of the chosen version.
-            TempBackup = EscapePath(Path.Combine(ScriptDt.UserApp, "Autodesk", ScriptData.AutocadVersion, ScriptDt.VersionNumber, "fra", "support", "SysVar.scr"));
+            SetTempBackup();
             if (printerData == null)
                 return;
 
