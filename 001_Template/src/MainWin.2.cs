@@ -554,16 +554,16 @@ namespace Template
         }
         private static List<int> DefaultVars(bool requiresOsmode = true)
         {
-            // The returned indexes point into SystemVar.VariablesList. The default gives {3, 0, 2,
-            // 5}; with requiresOsmode false it gives {3, 0, 5}, and the image scenarios use that
-            // form.
-            var vars = new List<int> { 3, 0, 5 };
+            // The returned indexes point into SystemVar.VariablesList. The default gives CMDECHO,
+            // ACADLSPASDOC, OSMODE and FILEDIA; with requiresOsmode false it leaves out OSMODE, and
+            // the image scenarios use that form.
+            var vars = new List<int> { (int)SystemVarNames.CMDECHO, (int)SystemVarNames.ACADLSPASDOC, (int)SystemVarNames.FILEDIA };
 
             if (requiresOsmode)
             {
-                // Index 2 is inserted at position 2, between 0 and 5, so the order of the set and
-                // backup lines stays fixed.
-                vars.Insert(2, 2);
+                // OSMODE is inserted at position 2, between ACADLSPASDOC and FILEDIA, so the order
+                // of the set and backup lines stays fixed.
+                vars.Insert(2, (int)SystemVarNames.OSMODE);
             }
 
             return vars;

@@ -16,6 +16,7 @@ using System.Xml.Serialization;
 using System.Globalization;
 using Microsoft.Win32;
 using Template.Entity;
+using TemplLib;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Net.Mail;
@@ -49,9 +50,10 @@ namespace Template
                 // always starts with template line 0, then the pair, then the rest.
                 if (i == 1)
                 {
-                    // Entry 7 is used in model space and entry 8 otherwise; both lines are skipped
-                    // if the list is too short or the entry has fewer than three items.
-                    int varIndex = isObjectSpace ? 7 : 8;
+                    // The OBJECT entry is used in model space and the PAPER entry otherwise; both
+                    // lines are skipped if the list is too short or the entry has fewer than three
+                    // items.
+                    int varIndex = (int)(isObjectSpace ? SystemVarNames.OBJECT : SystemVarNames.PAPER);
                     if (varIndex >= 0 && varIndex < SystemVar.VariablesList.Count && SystemVar.VariablesList[varIndex].Count > 2)
                     {
                         finalList.Add(SystemVar.VariablesList[varIndex][1]);
@@ -170,7 +172,7 @@ namespace Template
             DisplayRow row = ScriptDt.AllColumns[fileIndex];
             // For a .dxf project the new file name becomes the same path with .dwg, escaped for
             // the script; otherwise NewFileName keeps its earlier value.
-            if (ScriptDt.Mark == 6 && Path.GetExtension(row.ProjectFile) == ".dxf")
+            if (ScriptDt.Mark == (int)TemplateMark.Replacement && Path.GetExtension(row.ProjectFile) == ".dxf")
             {
                 ScriptDt.NewFileName = EscapePath(Path.Combine(Path.GetDirectoryName(row.ProjectFile), Path.GetFileNameWithoutExtension(row.ProjectFile) + ".dwg"));
             }
@@ -368,7 +370,7 @@ namespace Template
             // 16 adds the handler to the delegate, other marks replace it.
             if (markOneButton.Contains(ScriptDt.Mark) && BindingDwgCounter() > BindingDataCounter())
             {
-                if(ScriptDt.Mark == 16)
+                if(ScriptDt.Mark == (int)TemplateMark.Print)
                 {
                     del += buttonOnAndOff;
                 }

@@ -6,6 +6,7 @@ using System.ComponentModel.Design;
 using System.IO;
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using TemplLib;
 
 
 namespace Template
@@ -70,7 +71,7 @@ namespace Template
                             ScriptDt.LayerNumber++;
                             ScriptDt.DisplayNumber++;
                             ScriptDt.AllColumns.Add(new DisplayRow(ScriptDt, dgvParameter) { DataClass = new Entity.PrinterPDF("Présentation1", ScriptDt, this) }); /* Making AutoCAD Layout*/
-                            if (ScriptDt.Mark == 16 && (ScriptDt.DwgPathFileCount == ScriptDt.DataClassCount))
+                            if (ScriptDt.Mark == (int)TemplateMark.Print && (ScriptDt.DwgPathFileCount == ScriptDt.DataClassCount))
                                 del = delegate { buttonOff(); };
                             break;
                         case SetComponent.PrintPDFWindow:
@@ -82,7 +83,7 @@ namespace Template
                             // (10, 5), the corners are (10, 5) and (430, 302).
                             ScriptDt.AllColumns[ScriptDt.AllColumns.Count - 1].Point1 = new Point2D { X = 0.00 + ScriptDt.FormatXOffset, Y = 0.00 + ScriptDt.FormatYOffset }.ToString();
                             ScriptDt.AllColumns[ScriptDt.AllColumns.Count - 1].Point2 = new Point2D { X = ScriptDt.RealWidth + ScriptDt.FormatXOffset, Y = ScriptDt.RealHeight + ScriptDt.FormatYOffset }.ToString();
-                            if (ScriptDt.Mark == 16 && (ScriptDt.DwgPathFileCount == ScriptDt.DataClassCount))
+                            if (ScriptDt.Mark == (int)TemplateMark.Print && (ScriptDt.DwgPathFileCount == ScriptDt.DataClassCount))
                                 del = delegate { buttonOff(); };
                             break;
                     }
@@ -215,7 +216,7 @@ namespace Template
             // Mark 16 is the PDF print scenario. Its column set and script id depend on the space
             // radio buttons and the plot-area choice, so it is applied over the generic
             // configuration.
-            if (ScriptDt.Mark == 16) ApplyPrintConfiguration(cfg);
+            if (ScriptDt.Mark == (int)TemplateMark.Print) ApplyPrintConfiguration(cfg);
         }
         private void ResetState()
         {
@@ -243,10 +244,9 @@ namespace Template
         private bool TryLoadConfiguration(out CaseConfig cfg)
         {
             cfg = null;
-            bool flag = ScriptDt.Mark == 16;
             // The paper-format group box is enabled only for mark 16, and before the lookup, so it
             // follows the mark even when the lookup fails.
-            if (flag) EnableGroupBox(); else DisableGroupBox();
+            if (ScriptDt.Mark == (int)TemplateMark.Print) EnableGroupBox(); else DisableGroupBox();
 
             if (!_caseConfigurations.TryGetValue(ScriptDt.Mark, out cfg))
             {
@@ -451,7 +451,7 @@ namespace Template
                 rdbObject.CheckedChanged -= rdbObject_CheckedChanged;
                 rdbPaper.CheckedChanged -= rdbPaper_CheckedChanged;
 
-                if (ScriptDt.Mark == 16)
+                if (ScriptDt.Mark == (int)TemplateMark.Print)
                 {
                     rdbObject.Checked = false;
                     rdbPaper.Checked = true;
