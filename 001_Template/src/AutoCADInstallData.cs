@@ -154,14 +154,8 @@ namespace Template
         public static List<string> GetInstalledAutoCADVersions()
         {
             var versions = new List<string>();
-            // A local copy of Roots. Both arrays must be changed together.
-            string[] roots =
-            {
-                @"SOFTWARE\Autodesk\AutoCAD",
-                @"SOFTWARE\WOW6432Node\Autodesk\AutoCAD"
-            };
 
-            foreach (string root in roots)
+            foreach (string root in Roots)
             {
                 using (RegistryKey rootKey = Registry.LocalMachine.OpenSubKey(root))
                 {

@@ -22,7 +22,7 @@ namespace Template
 
             // rowIndexNumber is one-based, so it is changed to a zero-based row index here; a
             // value of 0 gives -1, which every branch below rejects.
-            int i = (int)(rowIndexNumber - 1);
+            int i = rowIndexNumber - 1;
 
             if (DwgCount > 0 && DataCount > 0)
             {
@@ -499,8 +499,7 @@ namespace Template
 
         void MainWin_Resize(object sender, EventArgs e)
         {
-            int currentWidth = ClientSize.Width;
-            lblScrName.Width = currentWidth - 700;
+            lblScrName.Width = ClientSize.Width - 700;
         }
 
         void cmbPrinter_SelectedIndexChanged(object sender, EventArgs e)

@@ -196,11 +196,10 @@ namespace Template
 
             lblScrName.AutoSize = false;
             lblScrName.AutoEllipsis = true;
-            int clientWidth = ClientSize.Width;
             // The label is fixed-width with ellipsis so long script names are cut off instead of
             // pushing other controls; the width leaves 700 pixels of client area for the rest, and
             // a client width under 700 gives a negative width.
-            lblScrName.Width = clientWidth - 700;
+            lblScrName.Width = ClientSize.Width - 700;
 
 
 
@@ -208,10 +207,8 @@ namespace Template
             // PrinterData; replacing ScriptDt afterwards would leave those holding the old
             // instance.
             ScriptDt = new ScriptData();
-            ScriptData DataList = ScriptDt;
-            ModelView MvDataTable = new ModelView(DataList);
-            _presenter = new ScriptPresenter(this, DataList);
-            displayRow = new DisplayRow(DataList, dgvParameter);
+            _presenter = new ScriptPresenter(this, ScriptDt);
+            displayRow = new DisplayRow(ScriptDt, dgvParameter);
             // BuildCaseConfigurations runs after the presenter and DisplayRow exist, and
             // _caseConfigurations is readonly, so it can only be assigned here in the constructor.
             _caseConfigurations = BuildCaseConfigurations();

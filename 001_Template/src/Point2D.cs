@@ -105,10 +105,7 @@ namespace Template
         /// </summary>
         public static (double dx, double dy) operator -(Point2D p1, Point2D p2)
         {
-            var valeur1 = p1.X - p2.X;
-            var valeur2 = p1.Y - p2.Y;
-
-            return (valeur1, valeur2);
+            return (p1.X - p2.X, p1.Y - p2.Y);
         }
     }
 }

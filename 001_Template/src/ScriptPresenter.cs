@@ -59,14 +59,14 @@ namespace Template
                 // 1,234.500 under the invariant culture set below.
                 case ColumnEditorType.Double:
                     column = new DataGridViewTextBoxColumn();
-                    (column as DataGridViewTextBoxColumn).DefaultCellStyle.Format = "N3";
+                    column.DefaultCellStyle.Format = "N3";
                     column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.BottomRight;
                     break;
 
                 // "N0" rounds for display only, e.g. 1234 displays as 1,234.
                 case ColumnEditorType.Integer:
                     column = new DataGridViewTextBoxColumn();
-                    (column as DataGridViewTextBoxColumn).DefaultCellStyle.Format = "N0";
+                    column.DefaultCellStyle.Format = "N0";
                     column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.BottomRight;
                     break;
 
