@@ -83,7 +83,7 @@ namespace Template
                 // Only non-null paths are recorded.
                 if (value != null)
                 {
-                    AddDwGFile(value);
+                    AddDwgFile(value);
                 }
             }
         }
@@ -913,7 +913,7 @@ namespace Template
         private static bool _isTrueOrFalse = true;
 
         // ==================== BLOCK MANAGEMENT ====================
-        public void AddDwGFile(string DwgPath) => Model.DwgFileNames.Add(DwgPath);
+        public void AddDwgFile(string DwgPath) => Model.DwgFileNames.Add(DwgPath);
         /// <summary>
         /// Null records are ignored, and duplicates are not checked.
         /// </summary>

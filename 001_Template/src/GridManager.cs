@@ -18,7 +18,7 @@ namespace Template
         private readonly BindingList<DisplayRow> _displayList = new();
         private readonly BindingSource _bindingSource = new();
         /// <summary>
-        /// Paths in insertion order, kept apart from the rows so SynchronisizeDisplay can rebuild
+        /// Paths in insertion order, kept apart from the rows so SynchronizeDisplay can rebuild
         /// the pairing.
         /// </summary>
         private readonly List<string> _filePath = new List<string>();
@@ -44,7 +44,7 @@ namespace Template
         {
             // Columns are rebuilt before rows are filled, because FillCell writes by column index.
             RebuildColumns(bindData.FirstOrDefault());
-            SynchronisizeDisplay(bindData.Cast<IDataClass>().ToList());
+            SynchronizeDisplay(bindData.Cast<IDataClass>().ToList());
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace Template
         /// Modify the content of the dgv to equivalent the content of the ScriptString (push the values of the model into the dgv)
         /// </summary>
         /// <param name="bindData">List of data to push into dgv</param>
-        public void SynchronisizeDisplay(List<IDataClass> bindData)
+        public void SynchronizeDisplay(List<IDataClass> bindData)
         {
             _displayList.Clear();
             // One row per index up to the longer list. For 3 paths and 5 options, rows 3 and 4 get
@@ -109,12 +109,12 @@ namespace Template
                 var data = _displayList[i].DataClass;
                 if (data != null)
                 {
-                    var temp = data.GetValues().ToList();
+                    var values = data.GetValues().ToList();
                     // On commence at 1 because we don't modify the col 0 who is the path
-                    for (int j = 0; j < temp.Count; j++)
+                    for (int j = 0; j < values.Count; j++)
                     {
                         if (j + 1 < _dgv.Columns.Count) // sécurité légère
-                            _dgv.Rows[i].Cells[j + 1].Value = temp[j];
+                            _dgv.Rows[i].Cells[j + 1].Value = values[j];
                     }
                 }
             }
@@ -124,7 +124,7 @@ namespace Template
         /// Add a file to the dgv
         /// </summary>
         /// <param name="DwgPath">Path of the dwg file</param>
-        public void AddDwGFile(string DwgPath)
+        public void AddDwgFile(string DwgPath)
         {
             _filePath.Add(DwgPath);
 
@@ -213,18 +213,18 @@ namespace Template
         {
             // Packs both columns upward, keeping their order. Rows (A,null), (null,X), (B,Y)
             // become (A,X), (B,Y).
-            var temp = _displayList.Where(r => r.ProjectFile != null).Select(r => r.ProjectFile).ToList();
-            var temp1 = _displayList.Where(r => r.DataClass != null).Select(r => r.DataClass).ToList();
+            var filePaths = _displayList.Where(r => r.ProjectFile != null).Select(r => r.ProjectFile).ToList();
+            var dataClasses = _displayList.Where(r => r.DataClass != null).Select(r => r.DataClass).ToList();
 
             _displayList.Clear();
-            int maxCount = System.Math.Max(temp.Count, temp1.Count);
+            int maxCount = System.Math.Max(filePaths.Count, dataClasses.Count);
             // Only _displayList is rebuilt here; _filePath keeps its own order.
             for (int i = 0; i < maxCount; i++)
             {
                 _displayList.Add(new DisplayRow(Model, _dgv)
                 {
-                    ProjectFile = i < temp.Count ? temp[i] : null,
-                    DataClass = i < temp1.Count ? temp1[i] : null
+                    ProjectFile = i < filePaths.Count ? filePaths[i] : null,
+                    DataClass = i < dataClasses.Count ? dataClasses[i] : null
                 });
             }
             // Repacked rows are new objects, so their cells must be written again.

@@ -865,12 +865,13 @@ namespace Template
             foreach (var v in SetVar)
             {
                 if (v < 0 || v >= SystemVar.VariablesList.Count) continue;
-                var temp = SystemVar.VariablesList[v];
-                if (temp.Count < 3) continue;
-                // Builds a LISP expression from template fragments: temp[0] opens it, temp[1] is
-                // passed to itoa, and the string is closed with ")\") file)". A row with fewer
-                // than three entries is skipped because temp[2] is also read in the second loop.
-                ScriptDt.ScriptFinal.Add($"{temp[0]}(itoa{temp[1]})\")\") file)");
+                var fragments = SystemVar.VariablesList[v];
+                if (fragments.Count < 3) continue;
+                // Builds a LISP expression from template fragments: fragments[0] opens it,
+                // fragments[1] is passed to itoa, and the string is closed with ")\") file)". A row
+                // with fewer than three entries is skipped because fragments[2] is also read in the
+                // second loop.
+                ScriptDt.ScriptFinal.Add($"{fragments[0]}(itoa{fragments[1]})\")\") file)");
             }
 
             // QSAVE and CLOSE are written into the backup script after the saved values, so
@@ -883,9 +884,9 @@ namespace Template
             foreach (var v in SetVar)
             {
                 if (v < 0 || v >= SystemVar.VariablesList.Count) continue;
-                var temp = SystemVar.VariablesList[v];
-                if (temp.Count < 3) continue;
-                ScriptDt.ScriptFinal.Add(temp[2]);
+                var fragments = SystemVar.VariablesList[v];
+                if (fragments.Count < 3) continue;
+                ScriptDt.ScriptFinal.Add(fragments[2]);
             }
         }
     }

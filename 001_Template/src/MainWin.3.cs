@@ -300,7 +300,7 @@ namespace Template
                     case SetComponent.WBlock:
                         // Rows up to DataCount already hold a data class, so new blocks fill rows
                         // from that index onward.
-                        int operational = DataCount;   
+                        int nextRow = DataCount;   
                         var fileList = ofdSelectedFile.FileNames;
                         
                         foreach (var fn in fileList)
@@ -318,8 +318,8 @@ namespace Template
                             }
                             else if(DwgCount > DataCount)
                             {
-                                ScriptDt.AllColumns[operational].DataClass = new BlockFile(fn, new Layer("0", 7), new Point2D(), 1, 1, 1, 0);
-                                operational++;
+                                ScriptDt.AllColumns[nextRow].DataClass = new BlockFile(fn, new Layer("0", 7), new Point2D(), 1, 1, 1, 0);
+                                nextRow++;
                             }
                         }
                         break;
@@ -341,7 +341,7 @@ namespace Template
                 ScriptDt.StartNumber = 0;
             }
             // The drawing count before the loop is the index of the first row without a drawing.
-            int operational = BindingDwgCounter();
+            int nextRow = BindingDwgCounter();
             var fileList = ofdSelectedFile.FileNames;
             foreach (var fn in fileList)
             {
@@ -357,8 +357,8 @@ namespace Template
                 //Filling row with new element
                 else if (DwgCount < DataCount)
                 {
-                    ScriptDt.AllColumns[operational].ProjectFile = fn;
-                    operational++;
+                    ScriptDt.AllColumns[nextRow].ProjectFile = fn;
+                    nextRow++;
                 }
             }
             DisplayBinding();
@@ -403,7 +403,7 @@ namespace Template
         {
             // Rows up to this index already hold data, so new items fill the drawing rows after
             // them.
-            int operational = BindingDataCounter();
+            int nextRow = BindingDataCounter();
             var fileList = ofdSelectedFile.FileNames;
             foreach (var fn in fileList)
             {
@@ -433,18 +433,18 @@ namespace Template
                 {
                     if (ScriptDt.Mark == 1 || ScriptDt.Mark == 2)
                     {
-                        AssignDataClassExist(operational, new BlockFile(fn, new Layer("0", 7), new Point2D(), 1, 1, 1, 0));
+                        AssignDataClassExist(nextRow, new BlockFile(fn, new Layer("0", 7), new Point2D(), 1, 1, 1, 0));
                     }
                     else if (ScriptDt.Mark == 3 || ScriptDt.Mark == 4)
                     {
-                        AssignDataClassExist(operational, new Xref(fn, new Layer("0", 7), new Point2D(), 1, 1, 1, 0, false));
+                        AssignDataClassExist(nextRow, new Xref(fn, new Layer("0", 7), new Point2D(), 1, 1, 1, 0, false));
                     }
                     else if (ScriptDt.Mark == 5 || ScriptDt.Mark == 6)
                     {
-                        AssignDataClassExist(operational, new AcadImage(fn, new Layer("0", 7), new Point2D(), 1, 0));
+                        AssignDataClassExist(nextRow, new AcadImage(fn, new Layer("0", 7), new Point2D(), 1, 0));
                     }
                     // The index moves on even when the mark matches none of the three groups.
-                    operational++;
+                    nextRow++;
                 }
             }
             //Disabling buttons if the condition is reached

@@ -282,7 +282,7 @@ namespace Template
                 DeletePath(rowIndex);
         }
 
-        void btnRemoveISelection_Click(object sender, EventArgs e)
+        void btnRemoveSelection_Click(object sender, EventArgs e)
         {
             if (dgvParameter.CurrentCell == null)
                 return;

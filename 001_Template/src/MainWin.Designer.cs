@@ -945,7 +945,7 @@ namespace Template
             this.btnCreateScript.Click += new System.EventHandler(this.btnCreateScript_Click);
             this.btnExit.Click += new System.EventHandler(this.btnExit_Click);
             this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
-            this.btnRemoveSelection.Click += new System.EventHandler(this.btnRemoveISelection_Click);
+            this.btnRemoveSelection.Click += new System.EventHandler(this.btnRemoveSelection_Click);
             this.lbxTemplate.SelectedValueChanged += new System.EventHandler(this.lbxTemplate_SelectedValueChanged);
             this.dgvParameter.SelectionChanged += new System.EventHandler(this.dgvParameter_SelectionChanged);
             this.dgvParameter.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgvParameter_CellFormatting);

@@ -15,7 +15,7 @@ namespace Template.Property
     public class PrinterData
     {
         private readonly ScriptData _model;
-        private readonly RadioButton _rdbObjectSpace;
+        private readonly RadioButton _rdbPaperSpace;
         private readonly IPrinterComboBox? _comboBoxPrinter;
         private readonly IPlottingAreaComboBox? _comboBoxPlottingArea;
         private readonly IPlottingAreaComboBox? _comboBoxPlottingAreaObject;
@@ -51,12 +51,12 @@ namespace Template.Property
         /// The combo box parameters are optional, but the body dereferences all of them, so every
         /// one must be supplied when this constructor is used.
         /// </summary>
-        public PrinterData(ScriptData model, RadioButton rdbObjectSpace, IPrinterComboBox? ComboBoxPrinter = null,
+        public PrinterData(ScriptData model, RadioButton rdbPaperSpace, IPrinterComboBox? ComboBoxPrinter = null,
             IPlottingAreaComboBox? ComboBoxPlotting = null, IScaleComboBox? ComboBoxScale = null,
             IPlottingStyleComboBox? ComboBoxPlottingStyle = null, IFormatComboBox? ComboBoxFormat = null)
         {
             _model = model;
-            _rdbObjectSpace = rdbObjectSpace;
+            _rdbPaperSpace = rdbPaperSpace;
             _comboBoxPrinter = ComboBoxPrinter;
             _comboBoxPlottingArea = ComboBoxPlotting;
             _comboBoxScale = ComboBoxScale;
@@ -389,9 +389,9 @@ namespace Template.Property
 
         public void SetListPlotArea()
         {
-            // MainWin hands in its paper space button here, so a checked button loads the paper
-            // space list, which adds "Présentation", and the object space list otherwise.
-            if (_rdbObjectSpace.Checked)
+            // A checked paper space button loads the paper space list, which adds "Présentation",
+            // and the object space list otherwise.
+            if (_rdbPaperSpace.Checked)
             {
                 _comboBoxPlottingArea.ClearItems();
                 foreach (var plotArea in _plotAreaListPaperSpace.Select(list => list[0]))
