@@ -596,7 +596,7 @@ namespace Template
                 txbXaxis.Enabled = true;
                 txbYaxis.Enabled = true;
                 // The manual offset is built as "X,Y" from the values stored at validation time.
-                ScriptDt.PlotOffset = ScriptDt.XOffset.ToString(CultureInfo.InvariantCulture) + "," + ScriptDt.YOffset.ToString(CultureInfo.InvariantCulture);
+                ScriptDt.PlotOffset = new Point2D(ScriptDt.XOffset, ScriptDt.YOffset).ToString();
             }
         }
 

@@ -238,7 +238,7 @@ namespace Template
                 ["[%POINTLSP2%]"] = row.Point2?.Replace(',', ' ')?? "0 0",
                 ["[%OFFSET_X%]"] = Convert.ToString(ScriptDt.XOffset, CultureInfo.InvariantCulture) ?? "",
                 ["[%OFFSET_Y%]"] = Convert.ToString(ScriptDt.YOffset, CultureInfo.InvariantCulture) ?? "",
-                ["[%PLOTOFFSET%]"] = ScriptDt.Center ? "_Center" : ScriptDt.XOffset.ToString(CultureInfo.InvariantCulture) + "," + ScriptDt.YOffset.ToString(CultureInfo.InvariantCulture),
+                ["[%PLOTOFFSET%]"] = ScriptDt.Center ? "_Center" : new Point2D(ScriptDt.XOffset, ScriptDt.YOffset).ToString(),
                 ["[%WORKSPACE%]"] = rdbObject.Checked ? "Objet" : row.LayoutName ?? "",
                 ["[%PLOT_SCALE%]"] = plotScale ?? "",
                 ["[%PLOT_ORIENTATION%]"] = (ScriptDt.Landscape ? "_Landscape" : "_Portrait") ?? "",
